@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace PRINEDEX.Views.Shared.Settings.DevicesSettings
+{
+    /// <summary>
+    /// Interaction logic for DevicesOptionsPanelView.xaml
+    /// </summary>
+    public partial class DevicesOptionsPanelView : UserControl
+    {
+        /// <summary>
+        /// Loads the markup; named elements stay null until this has run.
+        /// </summary>
+        public DevicesOptionsPanelView()
+        {
+            InitializeComponent();
+        }
+    }
+}
