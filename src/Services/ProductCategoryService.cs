@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.Json;
 using System.Threading.Tasks;
-using PRINEDEX.Exceptions;
 using PRINEDEX.Helpers;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;

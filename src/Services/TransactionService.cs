@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using PRINEDEX.Exceptions;
 using PRINEDEX.Helpers;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;

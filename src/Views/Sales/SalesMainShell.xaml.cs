@@ -7,15 +7,10 @@ using PRINEDEX.Helpers.Converters;
 using System.Windows.Media.Animation;
 using PRINEDEX.ViewModels.Shared.PosManager.Session;
 using CommunityToolkit.Mvvm.Messaging;
-using PRINEDEX.ViewModels.Shared.PaymentMethods.Cash;
-using WpfNumPad.Controls; // Numpad
 using System.Printing;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Media.TextFormatting;
-using WpfNumPad.Controls;
-using WpfNumPad.Helpers;
-using WpfNumPad.Markup;
 using Microsoft.Extensions.DependencyInjection;
 
 

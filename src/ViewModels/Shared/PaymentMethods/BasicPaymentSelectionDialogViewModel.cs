@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;
-using PRINEDEX.Enums;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;
 namespace PRINEDEX.ViewModels.Shared.PaymentMethods

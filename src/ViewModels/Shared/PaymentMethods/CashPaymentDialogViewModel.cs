@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PRINEDEX.Enums;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;
 namespace PRINEDEX.ViewModels.Shared.PaymentMethods

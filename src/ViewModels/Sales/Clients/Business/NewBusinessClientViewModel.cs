@@ -1,0 +1,8 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace PRINEDEX.ViewModels.Sales.Clients.Business
+{
+    public partial class NewBusinessClientViewModel : ObservableObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace PRINEDEX.ViewModels.Sales
+{
+    public partial class SalesMainShellViewModel : ObservableObject
+    {
+    }
+}

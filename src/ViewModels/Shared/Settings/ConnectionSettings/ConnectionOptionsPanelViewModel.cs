@@ -1,0 +1,8 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace PRINEDEX.ViewModels.Shared.Settings.ConnectionSettings
+{
+    public partial class ConnectionOptionsPanelViewModel : ObservableObject
+    {
+    }
+}
