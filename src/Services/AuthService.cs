@@ -23,6 +23,7 @@ namespace PRINEDEX.Services
         /// keeps the previous token.
         /// </summary>
         private string _jwtToken = string.Empty; // JWT token received from the API
+        private string _refreshToken = string.Empty; // Refresh token received with the JWT token
         /// <summary>
         /// Gets the current JWT token
         /// </summary>
@@ -64,6 +65,7 @@ namespace PRINEDEX.Services
                 // The token is only stored after every check has passed, so no failure path
                 // overwrites a working token.
                 _jwtToken = responseData.Token; // Save JWT token
+                _refreshToken = responseData.RefreshToken; // Save refresh token
                 return true; // Return true if authentication was successful
             }
             catch (HttpRequestException)
@@ -91,7 +93,7 @@ namespace PRINEDEX.Services
             {
                 var requestBody = JsonConvert.SerializeObject(new // Create request body with refresh token
                 {
-                    refresh_token = "refresh token"
+                    refresh_token = _refreshToken
                 });
                 using var content = new StringContent(requestBody, Encoding.UTF8, "application/json"); // Create content for the request
                 // The same URL rule applies as for sign-in. This call adds no Authorization header
@@ -106,9 +108,8 @@ namespace PRINEDEX.Services
                 {
                     return false; // Return false if token data is invalid
                 }
-                // Only the access token is kept. The refresh_token in the reply is deserialized
-                // but not stored anywhere here.
                 _jwtToken = responseData.Token; // Save new JWT token
+                _refreshToken = responseData.RefreshToken; // Save new refresh token
                 return true; // Return true if refresh was successful
             }
             catch (Exception) // Catch any exceptions during token refresh

@@ -1,8 +1,9 @@
-using CommunityToolkit.Mvvm.ComponentModel;
-
 namespace PRINEDEX.ViewModels.Shared.Settings.ConnectionSettings
 {
-    public partial class ApiSettingsViewModel : ObservableObject
+    /// <summary>
+    /// The API connection as shown in Settings.
+    /// </summary>
+    public partial class ApiSettingsViewModel : ApiSettingsBaseViewModel
     {
     }
 }
