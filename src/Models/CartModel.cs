@@ -9,8 +9,8 @@ namespace PRINEDEX.Models
     public class CartModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// Computed on each read; the methods below raise the change events, because edits to
-        /// CartItems do not raise them for these properties.
+        /// Computed on each read; the methods below raise the change events of Total, TaxAmount and
+        /// the counts, because edits to CartItems do not raise them.
         /// </summary>
         public decimal Total => CartItems.Sum(item => item.TotalPrice);
         public decimal Discount => CartItems.Sum(item => item.TotalItemDiscountValue);
@@ -67,6 +67,7 @@ namespace PRINEDEX.Models
                 });
             }
             OnPropertyChanged(nameof(Total));
+            OnPropertyChanged(nameof(TaxAmount));
             OnPropertyChanged(nameof(UniqueItemCount));
             OnPropertyChanged(nameof(TotalQuantity));
         }
@@ -81,6 +82,7 @@ namespace PRINEDEX.Models
             {
                 CartItems.Remove(product);
                 OnPropertyChanged(nameof(Total));
+                OnPropertyChanged(nameof(TaxAmount));
                 OnPropertyChanged(nameof(UniqueItemCount));
                 OnPropertyChanged(nameof(TotalQuantity));
             }
@@ -93,6 +95,7 @@ namespace PRINEDEX.Models
             {
                 product.Quantity += product.IsPieceBased ? 1 : 0.1m;
                 OnPropertyChanged(nameof(Total));
+                OnPropertyChanged(nameof(TaxAmount));
                 OnPropertyChanged(nameof(TotalQuantity));
             }
         }
@@ -115,6 +118,7 @@ namespace PRINEDEX.Models
                     CartItems.Remove(product);
                 }
                 OnPropertyChanged(nameof(Total));
+                OnPropertyChanged(nameof(TaxAmount));
                 OnPropertyChanged(nameof(TotalQuantity));
                 OnPropertyChanged(nameof(UniqueItemCount));
             }
@@ -124,6 +128,7 @@ namespace PRINEDEX.Models
         {
             CartItems.Clear();
             OnPropertyChanged(nameof(Total));
+            OnPropertyChanged(nameof(TaxAmount));
             OnPropertyChanged(nameof(UniqueItemCount));
             OnPropertyChanged(nameof(TotalQuantity));
         }
