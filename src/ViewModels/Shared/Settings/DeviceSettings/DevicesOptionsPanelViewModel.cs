@@ -1,8 +1,34 @@
+using System.Windows.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
+using PRINEDEX.Interfaces;
 
 namespace PRINEDEX.ViewModels.Shared.Settings.DeviceSettings
 {
-    public partial class DevicesOptionsPanelViewModel : ObservableObject
+    /// <summary>
+    /// The devices option of the settings: the terminal, A4 printer, fiscal printer and label
+    /// printer settings.
+    /// </summary>
+    public partial class DevicesOptionsPanelViewModel : ObservableObject, ISettingsOptionViewModel
     {
+        private readonly IViewFactory _viewFactory;
+
+        public List<UserControl> SettingsViews { get; }
+
+        public DevicesOptionsPanelViewModel(IViewFactory viewFactory)
+        {
+            _viewFactory = viewFactory;
+            SettingsViews =
+            [
+                viewFactory.GetViewForViewModelType<TerminalSettingsViewModel>(),
+                viewFactory.GetViewForViewModelType<A4PrinterSettingsViewModel>(),
+                viewFactory.GetViewForViewModelType<FiscalPrinterSettingsViewModel>(),
+                viewFactory.GetViewForViewModelType<LabelPrinterSettingsViewModel>()
+            ];
+        }
+
+        public object GetSettingsView()
+        {
+            return _viewFactory.GetViewForViewModel(this);
+        }
     }
 }
