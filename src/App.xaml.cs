@@ -273,7 +273,9 @@ namespace PRINEDEX
             if (mainWindow != null)
             {
                 // The mode is switched only after the startup window has closed and this window is
-                // shown, so the earlier close is not governed by it.
+                // shown, so the earlier close is not governed by it. WPF makes the first window
+                // created (StartupView) the main window, so this one is set as main explicitly.
+                MainWindow = mainWindow;
                 mainWindow.Show();
 
                 // Teraz ustawiamy ShutdownMode na OnMainWindowClose
