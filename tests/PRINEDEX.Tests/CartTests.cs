@@ -13,6 +13,8 @@ public class CartTests
         var cart = new CartModel();
         var burger = Product(1, 61.50m, pieceBased: true);
         var fries = Product(2, 10m, pieceBased: false, tax: 8);
+        var changed = new HashSet<string?>();
+        cart.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
 
         cart.AddToCart(burger);
         cart.AddToCart(burger);
@@ -20,6 +22,9 @@ public class CartTests
         Assert.Equal(2m, line.Quantity);
         Assert.Equal(123.00m, cart.Total);
         Assert.Equal(23.00m, Math.Round(cart.TaxAmount, 2));
+        // The sales view shows both totals, so both are announced.
+        Assert.Contains(nameof(CartModel.Total), changed);
+        Assert.Contains(nameof(CartModel.TaxAmount), changed);
 
         cart.AddToCart(fries);
         cart.IncreaseQuantity(fries.Id);
