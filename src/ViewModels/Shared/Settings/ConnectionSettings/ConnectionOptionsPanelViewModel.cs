@@ -10,6 +10,7 @@ namespace PRINEDEX.ViewModels.Shared.Settings.ConnectionSettings
     public partial class ConnectionOptionsPanelViewModel : ObservableObject, ISettingsOptionViewModel
     {
         private readonly IViewFactory _viewFactory;
+        private UserControl? _settingsView;
 
         public UserControl ApiSettingsView { get; }
 
@@ -19,9 +20,13 @@ namespace PRINEDEX.ViewModels.Shared.Settings.ConnectionSettings
             ApiSettingsView = viewFactory.GetViewForViewModelType<ApiSettingsViewModel>();
         }
 
+        /// <summary>
+        /// One view for this option, shown again on each choice: the settings views inside it can
+        /// have only one parent.
+        /// </summary>
         public object GetSettingsView()
         {
-            return _viewFactory.GetViewForViewModel(this);
+            return _settingsView ??= _viewFactory.GetViewForViewModel(this);
         }
     }
 }

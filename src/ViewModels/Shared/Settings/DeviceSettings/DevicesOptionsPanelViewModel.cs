@@ -11,6 +11,7 @@ namespace PRINEDEX.ViewModels.Shared.Settings.DeviceSettings
     public partial class DevicesOptionsPanelViewModel : ObservableObject, ISettingsOptionViewModel
     {
         private readonly IViewFactory _viewFactory;
+        private UserControl? _settingsView;
 
         public List<UserControl> SettingsViews { get; }
 
@@ -26,9 +27,13 @@ namespace PRINEDEX.ViewModels.Shared.Settings.DeviceSettings
             ];
         }
 
+        /// <summary>
+        /// One view for this option, shown again on each choice: the settings views inside it can
+        /// have only one parent.
+        /// </summary>
         public object GetSettingsView()
         {
-            return _viewFactory.GetViewForViewModel(this);
+            return _settingsView ??= _viewFactory.GetViewForViewModel(this);
         }
     }
 }
