@@ -1,5 +1,5 @@
 // Stand-in for the back-office server: device sign-in, the device, employees, products, day
-// shifts, transactions, clients and the POS version, kept in memory.
+// shifts, transactions, clients and the POS version with its installer, kept in memory.
 using System.Text.Json.Nodes;
 
 namespace BackOfficeStub;
@@ -19,12 +19,14 @@ public static class BackOffice
         var transactions = new List<JsonObject>();
         var tokens = new Dictionary<string, int>(); // access token -> device id
         var refreshTokens = new Dictionary<string, int>(); // refresh token -> device id
+        var installerPath = new Uri(data["pos_version"]!["download_url"]!.ToString()).AbsolutePath;
 
-        // Every route but sign-in, refresh and the version needs a token this server issued.
+        // Every route but sign-in, refresh, the version and the installer needs a token this
+        // server issued.
         app.Use(async (context, next) =>
         {
             var path = context.Request.Path.Value ?? "";
-            if (!path.StartsWith("/printer") && !OpenPaths.Contains(path))
+            if (!path.StartsWith("/printer") && !OpenPaths.Contains(path) && path != installerPath)
             {
                 if (!tokens.TryGetValue(StubServer.BearerToken(context), out var deviceId))
                 {
@@ -58,6 +60,11 @@ public static class BackOffice
                 : Results.Unauthorized());
 
         app.MapGet("/pos/version", () => Results.Json(data["pos_version"]!.DeepClone()));
+
+        // The installer behind download_url, served as a download: a placeholder, as the real one
+        // is the program's own release build.
+        app.MapGet(installerPath, () => Results.Bytes(
+            System.Text.Encoding.UTF8.GetBytes("BackOfficeStub placeholder installer"), "application/octet-stream"));
 
         app.MapGet("/devices/me", (HttpContext context) =>
         {
