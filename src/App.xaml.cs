@@ -227,10 +227,11 @@ namespace PRINEDEX
             // Closed on every outcome, including a null result.
             startupView.Close(); // Zamykamy okienko startowe
 
-            // A null result opens no main window. Unlike the unknown-type branch, this path does
-            // not call Shutdown.
+            // A null result opens no main window, so the program ends here, as in the unknown-type
+            // branch.
             if (resultNullable == null)
             {
+                Shutdown();
                 return;
             }
 
