@@ -23,7 +23,7 @@ public class ReceiptTests(StubServerFixture stub)
     {
         var receipt = TransactionDataToFiscalPrinterReceiptConverter.ConvertToReceipt(TwoLineSale()).Receipt;
 
-        Assert.Equal(["C", "X"], receipt.Items.Select(i => i.Article.PTU));
+        Assert.Equal(["B", "A"], receipt.Items.Select(i => i.Article.PTU));
         Assert.Equal(["24.90", "9.00"], receipt.Items.Select(i => i.Article.Price));
         Assert.Equal(["49.80", "9.00"], receipt.Items.Select(i => i.Article.Value));
         Assert.Equal("58.80", receipt.Summary.Total);

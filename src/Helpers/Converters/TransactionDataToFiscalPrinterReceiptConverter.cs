@@ -46,13 +46,13 @@ namespace PRINEDEX.Helpers.Converters
         /// <returns>Literka PTU ("A", "B", "C", "D" lub "X" dla innych)</returns>
         private static string ConvertTaxToPTU(decimal taxPercent)
         {
-            // Only rates 1, 6, 8 and 0 have letters here, and every other rate, including 23,
-            // yields "X". The int ItemTaxPercent widens to decimal before matching.
+            // The Polish rates: 23 is A, 8 is B, 5 is C and 0 is D; any other rate yields "X".
+            // The int ItemTaxPercent widens to decimal before matching.
             return taxPercent switch
             {
-                1 => "A",
-                6 => "B",
-                8 => "C",
+                23 => "A",
+                8 => "B",
+                5 => "C",
                 0 => "D",
                 _ => "X"
             };
