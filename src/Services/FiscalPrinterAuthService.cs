@@ -79,9 +79,6 @@ namespace PRINEDEX.Services
             {
                 // This calls the same token endpoint as AuthenticateAsync.
                 var response = await _httpClient.GetAsync($"{FiscalPrinterSettings.Instance.FiscalPrinterApiUrl}/token"); // Sending a GET request to retrieve the token
-                // This changes the client's default headers, which affect every later request on
-                // this client.
-                _httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _authToken); // Set the header Authorization with the Bearer token
                 if (!response.IsSuccessStatusCode) // Check if the response is successful
                 {
                     return false; // Return false if token retrieval failed
@@ -92,6 +89,9 @@ namespace PRINEDEX.Services
                     return false; // Return false if token is not present
                 }
                 _authToken = responseData.Token; // Save the token
+                // This changes the client's default headers, which affect every later request on
+                // this client.
+                _httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _authToken); // Set the header Authorization with the Bearer token
                 return true; // Return true if token retrieval was successful
             }
             catch (HttpRequestException) // Catch HttpRequestException

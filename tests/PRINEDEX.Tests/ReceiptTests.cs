@@ -34,12 +34,18 @@ public class ReceiptTests(StubServerFixture stub)
     public async Task Fiscal_printer_service_fetches_a_token_prints_and_confirms()
     {
         FiscalPrinterSettings.Instance.FiscalPrinterApiUrl = stub.Url + "/printer";
-        var authService = new FiscalPrinterAuthService(new HttpClient());
-        var printer = new FiscalPrinterService(new HttpClient(), authService);
+        // One client for both, as App registers it.
+        var client = new HttpClient();
+        var authService = new FiscalPrinterAuthService(client);
+        var printer = new FiscalPrinterService(client, authService);
 
         // No token yet: the printer answers 401, the service fetches one and sends again.
         Assert.True(await printer.PrintReceiptAsync(TransactionDataToFiscalPrinterReceiptConverter.ConvertToReceipt(TwoLineSale())));
         Assert.NotEmpty(authService.GetToken());
         Assert.False(await printer.ConfirmReceiptAsync("unknown"));
+
+        // A refresh leaves the client sending the new token, not the one before it.
+        Assert.True(await authService.RefreshTokenAsync());
+        Assert.Equal(authService.GetToken(), client.DefaultRequestHeaders.Authorization?.Parameter);
     }
 }
