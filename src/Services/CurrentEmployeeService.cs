@@ -58,6 +58,7 @@ namespace PRINEDEX.Services
             // notification fires even when the same employee is set again.
             _currentEmployee = employee; // Store the employee
             OnPropertyChanged(nameof(CurrentEmployee)); // Trigger property changed notification
+            OnPropertyChanged(nameof(IsEmployeeLoggedIn));
         }
         /// <summary>
         /// Logs out the current employee
@@ -67,6 +68,7 @@ namespace PRINEDEX.Services
             // The notification fires even if no employee was logged in.
             _currentEmployee = null; // Clear the current employee
             OnPropertyChanged(nameof(CurrentEmployee)); // Trigger property changed notification
+            OnPropertyChanged(nameof(IsEmployeeLoggedIn));
         }
         /// <summary>
         /// Notifies subscribers that a property has changed

@@ -19,7 +19,7 @@ public class EmployeePickerTests
     private static readonly List<EmployeeModel> Employees = [new() { Id = 1, DisplayName = "Anna Nowak" }, new() { Id = 2, DisplayName = "Piotr Kowalski" }];
 
     [Fact]
-    public void Picking_an_employee_logs_them_in_and_closes_true()
+    public void Picking_an_employee_logs_them_in_and_closes_true_and_logging_out_is_announced()
     {
         var current = new CurrentEmployeeService();
         var changed = new List<string?>();
@@ -33,7 +33,13 @@ public class EmployeePickerTests
         Assert.Same(Employees[1], current.GetCurrentEmployee());
         Assert.True(current.IsEmployeeLoggedIn);
         Assert.Contains(nameof(ICurrentEmployeeService.CurrentEmployee), changed);
+        Assert.Contains(nameof(ICurrentEmployeeService.IsEmployeeLoggedIn), changed);
         Assert.True(closedWith);
+
+        changed.Clear();
+        current.LogoutEmployee();
+        Assert.False(current.IsEmployeeLoggedIn);
+        Assert.Contains(nameof(ICurrentEmployeeService.IsEmployeeLoggedIn), changed);
     }
 
     [Fact]
