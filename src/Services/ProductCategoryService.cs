@@ -39,7 +39,7 @@ namespace PRINEDEX.Services
             var cachedDevice = _deviceService.GetCachedDeviceInfo();
             // The shop id comes from the cached device info, so only products available for this
             // till's shop are loaded.
-            var data = await _baseApplicationServices.ApiService.GetAsync<List<ProductModel>>($"/shops/{cachedDevice.IdShop}/products/available") ?? new List<ProductModel>();
+            var data = await _baseApplicationServices.ApiService.GetAsync<List<ProductModel>>($"/shops/{cachedDevice.IdShop}/products/available");
             if (data == null)
             {
                 return null; 
