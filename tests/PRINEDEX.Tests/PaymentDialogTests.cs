@@ -1,3 +1,4 @@
+using System.Globalization;
 using PRINEDEX.ViewModels.Shared.PaymentMethods;
 
 namespace PRINEDEX.Tests;
@@ -28,23 +29,38 @@ public class PaymentDialogTests
         Assert.Equal(0m, dialog.ChangeDue);
     }
 
-    [Fact, PolishCulture]
-    public void Cash_confirm_needs_enough_cash_then_calls_back_with_it_and_closes()
+    /// <summary>
+    /// The keypad writes a decimal comma, also on a till whose culture writes a point.
+    /// </summary>
+    [Theory]
+    [InlineData("pl-PL")]
+    [InlineData("en-US")]
+    public void Cash_confirm_needs_enough_cash_then_calls_back_with_it_and_closes(string culture)
     {
-        decimal? paid = -1;
-        bool? closedWith = null;
-        var dialog = new CashPaymentDialogViewModel(12.50m, cash => paid = cash) { CloseDialogAction = r => closedWith = r };
+        var previous = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo(culture);
+        try
+        {
+            decimal? paid = -1;
+            bool? closedWith = null;
+            var dialog = new CashPaymentDialogViewModel(12.50m, cash => paid = cash) { CloseDialogAction = r => closedWith = r };
 
-        Type(dialog, "12,4");
-        dialog.ConfirmCashPaymentCommand.Execute(null);
-        Assert.Equal(-1, paid);
-        Assert.Null(closedWith);
+            Type(dialog, "12,4");
+            Assert.Equal(-0.10m, dialog.ChangeDue);
+            dialog.ConfirmCashPaymentCommand.Execute(null);
+            Assert.Equal(-1, paid);
+            Assert.Null(closedWith);
 
-        Type(dialog, "<<<<20");
-        Assert.Equal(7.50m, dialog.ChangeDue);
-        dialog.ConfirmCashPaymentCommand.Execute(null);
-        Assert.Equal(20m, paid);
-        Assert.True(closedWith);
+            Type(dialog, "<<<<20");
+            Assert.Equal(7.50m, dialog.ChangeDue);
+            dialog.ConfirmCashPaymentCommand.Execute(null);
+            Assert.Equal(20m, paid);
+            Assert.True(closedWith);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = previous;
+        }
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;
@@ -33,7 +34,7 @@ namespace PRINEDEX.ViewModels.Shared.PaymentMethods
         {
             // Text that cannot be parsed counts as 0. Confirm then does nothing unless the total
             // is 0.
-            var cashReceived = decimal.TryParse(ReceivedCash, out var result) ? result : 0;
+            var cashReceived = decimal.TryParse(ReceivedCash, NumberStyles.Number, CultureInfo.GetCultureInfo("pl-PL"), out var result) ? result : 0;
             // An exact amount is accepted, and the change is 0.
             if (cashReceived < _totalAmount)
             {
@@ -96,7 +97,7 @@ namespace PRINEDEX.ViewModels.Shared.PaymentMethods
         {
             // Runs on every keypad edit. The value is negative while the cash is short: total
             // 12,50 with "10" entered gives -2,50.
-            if (decimal.TryParse(newValue, out decimal cash))
+            if (decimal.TryParse(newValue, NumberStyles.Number, CultureInfo.GetCultureInfo("pl-PL"), out decimal cash))
             {
                 ChangeDue = cash - TotalAmount;
             }

@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -37,7 +38,7 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
             {
                 // decimal.Parse throws on empty or malformed text. The catch below shows the
                 // message, so the day is not closed.
-                decimal closingCash = decimal.Parse(ClosingCashText);
+                decimal closingCash = decimal.Parse(ClosingCashText, CultureInfo.GetCultureInfo("pl-PL"));
 
                 decimal expectedCash = 0;
                 await _posSessionService.CloseDayAsync(closingCash, expectedCash, _currentEmployeeService.GetCurrentEmployee().Id);

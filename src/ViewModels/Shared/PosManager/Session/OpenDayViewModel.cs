@@ -2,6 +2,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Windows;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using PRINEDEX.Interfaces;
@@ -33,7 +34,7 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
             {
                 // decimal.Parse throws on empty or malformed text. The catch below shows the
                 // message, and the day is not opened.
-                decimal startingCash = decimal.Parse(StartingCashText);
+                decimal startingCash = decimal.Parse(StartingCashText, CultureInfo.GetCultureInfo("pl-PL"));
 
                 await _posManagerService.OpenDayAsync(startingCash, _currentEmployeeService.GetCurrentEmployee().Id);
 
