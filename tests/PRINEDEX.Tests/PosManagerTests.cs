@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using System.Windows.Input;
 using PRINEDEX.Interfaces;
 using PRINEDEX.Models;
@@ -52,6 +53,15 @@ public class PosManagerTests(StubServerFixture stub)
         Assert.Equal("15,5", text());
         for (var i = 0; i < 5; i++) back.Execute(null);
         Assert.Equal("", text());
+    }
+
+    [Fact, PolishCulture]
+    public void Shift_cash_sent_as_text_with_a_point_reads_the_same_on_a_Polish_till()
+    {
+        var session = JsonConvert.DeserializeObject<PosSessionModel>("""{ "shift_date": "2026-12-13", "initial_cash": "150.50", "final_cash": 420.1 }""")!;
+
+        Assert.Equal(150.50m, session.InitialCash);
+        Assert.Equal(420.10m, session.FinalCash);
     }
 
     [Fact, PolishCulture]

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 
 namespace PRINEDEX.Helpers.Converters
 {
@@ -7,9 +8,9 @@ namespace PRINEDEX.Helpers.Converters
     {
         public override decimal ReadJson(JsonReader reader, Type objectType, decimal existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            // A null or unparsable value reads as 0 instead of throwing. The text is parsed with
-            // the current culture.
-            return decimal.TryParse(reader.Value?.ToString() ?? "0", out var value) ? value : 0;
+            // A null or unparsable value reads as 0 instead of throwing. Numbers and text are read
+            // with the invariant culture, as JSON writes them.
+            return decimal.TryParse(Convert.ToString(reader.Value, CultureInfo.InvariantCulture) ?? "0", NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0;
         }
 
         public override void WriteJson(JsonWriter writer, decimal value, JsonSerializer serializer)
