@@ -68,8 +68,8 @@ public partial class TransactionViewModel : ObservableObject
                 Weight = p.Weight,
                 ItemTaxPercent = p.TaxValuePercent,
                 ItemDiscountValue = p.TotalItemDiscountValue,
-                TotalGrossValueAfterDiscount = p.TotalPrice,
-                TotalTaxValueAfterDiscount = TaxCalculator.CalculateTax(p.Price * p.Quantity, p.TaxValuePercent)
+                TotalGrossValueAfterDiscount = p.TotalPrice - p.TotalItemDiscountValue,
+                TotalTaxValueAfterDiscount = TaxCalculator.CalculateTax(p.TotalPrice - p.TotalItemDiscountValue, p.TaxValuePercent)
             }).ToList()
         };
 
@@ -136,7 +136,11 @@ public partial class TransactionViewModel : ObservableObject
 
             // print receipt
             var receipt = TransactionDataToFiscalPrinterReceiptConverter.ConvertToReceipt(_transaction);
-            _fiscalPrinterService.PrintReceiptAsync(receipt);
+            if (!await _fiscalPrinterService.PrintReceiptAsync(receipt))
+            {
+                var printFailedViewModel = new BasicInfoBoxViewModel("Nie udało się wydrukować paragonu.", "ok");
+                _dialogService.ShowDialog<BasicInfoBoxView, BasicInfoBoxViewModel>(printFailedViewModel);
+            }
 
             // clear cart
             _cart.ClearCart();
