@@ -10,7 +10,7 @@ namespace PRINEDEX.Helpers.Converters
         {
             // A null or unparsable value reads as 0 instead of throwing. Numbers and text are read
             // with the invariant culture, as JSON writes them.
-            return decimal.TryParse(Convert.ToString(reader.Value, CultureInfo.InvariantCulture) ?? "0", NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0;
+            return decimal.TryParse(Convert.ToString(reader.Value, CultureInfo.InvariantCulture), NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0;
         }
 
         public override void WriteJson(JsonWriter writer, decimal value, JsonSerializer serializer)
