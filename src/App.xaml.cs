@@ -246,19 +246,19 @@ namespace PRINEDEX
                         // The shell is a singleton, and its DataContext is assigned here rather
                         // than injected through the constructor.
                         mainWindow = _serviceProvider.GetRequiredService<SalesMainShell>();
-                        ((FrameworkElement)mainWindow).DataContext = _serviceProvider.GetRequiredService<SalesMainShellViewModel>();
+                        mainWindow.DataContext = _serviceProvider.GetRequiredService<SalesMainShellViewModel>();
                         break;
                     }
                 case "FastFood":
                     {
                         mainWindow = _serviceProvider.GetRequiredService<FastFoodMainShell>();
-                        ((FrameworkElement)mainWindow).DataContext = _serviceProvider.GetRequiredService<FastFoodMainShellViewModel>();
+                        mainWindow.DataContext = _serviceProvider.GetRequiredService<FastFoodMainShellViewModel>();
                         break;
                     }
                 case "SelfService":
                     {
                         mainWindow = _serviceProvider.GetRequiredService<SelfServiceWindowView>();
-                        ((FrameworkElement)mainWindow).DataContext = _serviceProvider.GetRequiredService<SelfServiceWindowViewModel>();
+                        mainWindow.DataContext = _serviceProvider.GetRequiredService<SelfServiceWindowViewModel>();
                         break;
                     }
                 default:

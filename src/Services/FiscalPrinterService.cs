@@ -110,7 +110,7 @@ namespace PRINEDEX.Services
         /// <returns>Response from the API</returns>
         private async Task<HttpResponseMessage> SendRequestAsync(HttpMethod method, string endpoint, HttpContent? content = null)
         {
-            string baseUrl = $"{FiscalPrinterSettings.Instance.FiscalPrinterApiUrl}"; // Retrieve the base URL for fiscal printer API calls
+            string baseUrl = FiscalPrinterSettings.Instance.FiscalPrinterApiUrl; // Retrieve the base URL for fiscal printer API calls
             // This is plain concatenation, so endpoints must be empty or start with "/". For
             // example, the base URL plus "/receipt".
             endpoint = baseUrl + endpoint; // Add endpoint to the base URL

@@ -66,7 +66,7 @@ namespace PRINEDEX.Services
         {
             var vm = new BasicInfoBoxViewModel(
                 $"{_baseServices.TranslationService.GetString("new_version_available")} {latestVersion}",
-                $"{_baseServices.TranslationService.GetString("start_update")}");
+                _baseServices.TranslationService.GetString("start_update"));
 
             _baseServices.DialogService.ShowDialog<BasicInfoBoxView, BasicInfoBoxViewModel>(vm);
             return true;
@@ -93,8 +93,8 @@ namespace PRINEDEX.Services
                 });
 
             var vm = new BasicInfoBoxViewModel(
-              $"{_baseServices.TranslationService.GetString("app_updated_restart_required")}",
-              $"{_baseServices.TranslationService.GetString("close_app")}");
+              _baseServices.TranslationService.GetString("app_updated_restart_required"),
+              _baseServices.TranslationService.GetString("close_app"));
 
             _baseServices.DialogService.ShowDialog<BasicInfoBoxView, BasicInfoBoxViewModel>(vm);
             
