@@ -21,10 +21,10 @@ namespace PRINEDEX.Services
 
             try
             {
-                string respons = ApiSettings.Instance.ApiUrl + "/pos/version";
-                MessageBox.Show(respons);
+                string url = ApiSettings.Instance.ApiUrl + "/pos/version";
+                MessageBox.Show(url);
                 // Wywołanie endpointu
-                string json = await client.GetStringAsync(respons);
+                string json = await client.GetStringAsync(url);
 
                 // Odczyt JSON
                 JObject data = JObject.Parse(json);

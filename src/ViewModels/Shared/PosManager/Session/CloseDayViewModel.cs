@@ -40,8 +40,8 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
                 // message, so the day is not closed.
                 decimal closingCash = decimal.Parse(ClosingCashText, CultureInfo.GetCultureInfo("pl-PL"));
 
-                decimal expectedCash = 0;
-                await _posSessionService.CloseDayAsync(closingCash, expectedCash, _currentEmployeeService.GetCurrentEmployee().Id);
+                decimal leftForNextDay = 0;
+                await _posSessionService.CloseDayAsync(closingCash, leftForNextDay, _currentEmployeeService.GetCurrentEmployee().Id);
 
                 // Logout runs only after CloseDayAsync completes without throwing. On any failure
                 // the cashier stays logged in.

@@ -10,7 +10,7 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
 {
     public partial class OpenDayViewModel : ObservableObject
     {
-        private readonly IPOSSessionService _posManagerService;
+        private readonly IPOSSessionService _posSessionService;
 
         private readonly ICurrentEmployeeService _currentEmployeeService;
 
@@ -20,9 +20,9 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
         [ObservableProperty]
         private decimal _startingCash;
 
-        public OpenDayViewModel(IPOSSessionService posManagerService, ICurrentEmployeeService currentEmployeeService)
+        public OpenDayViewModel(IPOSSessionService posSessionService, ICurrentEmployeeService currentEmployeeService)
         {
-            _posManagerService = posManagerService;
+            _posSessionService = posSessionService;
 
             _currentEmployeeService = currentEmployeeService;
         }
@@ -36,7 +36,7 @@ namespace PRINEDEX.ViewModels.Shared.PosManager.Session
                 // message, and the day is not opened.
                 decimal startingCash = decimal.Parse(StartingCashText, CultureInfo.GetCultureInfo("pl-PL"));
 
-                await _posManagerService.OpenDayAsync(startingCash, _currentEmployeeService.GetCurrentEmployee().Id);
+                await _posSessionService.OpenDayAsync(startingCash, _currentEmployeeService.GetCurrentEmployee().Id);
 
                 // Logout runs only after OpenDayAsync completes without throwing.
                 _currentEmployeeService.LogoutEmployee();
