@@ -68,7 +68,7 @@ namespace PRINEDEX.Factories
                 var view = (UserControl)Activator.CreateInstance(viewType)!;
                 // DataContext is set after construction, so the view's constructor still sees it
                 // as null.
-                view.DataContext = viewModel; // ✅ Przypisujemy ViewModel do View
+                view.DataContext = viewModel; // Przypisujemy ViewModel do View
                 return view;
             }
             return null; // Jeśli nie ma mapowania, zwracamy null

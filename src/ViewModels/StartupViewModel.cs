@@ -10,7 +10,7 @@ namespace PRINEDEX.ViewModels
 {
     public partial class StartupViewModel : ObservableObject
     {
-        #region Pivates fields
+        #region Private fields
 
         private readonly StartupService _startupService;
         private readonly IConnectionCheckService _connectionCheckService;

@@ -98,7 +98,7 @@ namespace PRINEDEX.Views.Sales
         {
         }
 
-        // Hide top area when dragging product list with mouse scroll in case it reaches the top and more dragging occours
+        // Hide top area when dragging product list with mouse scroll in case it reaches the top and more dragging occurs
         private void ScrollViewer_ManipulationBoundaryFeedback(object sender, ManipulationBoundaryFeedbackEventArgs e)
         {
             // Just set Handled to true to prevent the panel from moving
